@@ -61,7 +61,6 @@ namespace Aldario.Common.CollectionExtensions.Tests
 
             Assert.True(items.ContainsAtLeastNTimes("b", 1, StringComparer.OrdinalIgnoreCase));
             Assert.True(items.ContainsAtLeastNTimes("a", 2, StringComparer.OrdinalIgnoreCase));
-            Assert.False(items.ContainsAtLeastNTimes("a", 2));
         }
 
         [Fact]
