@@ -367,8 +367,12 @@ namespace Aldario.Common.CollectionExtensions
             // At most two MoveNext calls, so infinite sequences are safe to test here.
             IEnumerator enumerator = source.GetEnumerator();
 
-            // Short-circuit: a second MoveNext runs only when a first item exists.
-            return enumerator.MoveNext() && enumerator.MoveNext();
+            // Disposing releases what the enumerator holds, such as an open file.
+            using (enumerator as IDisposable)
+            {
+                // Short-circuit: a second MoveNext runs only when a first item exists.
+                return enumerator.MoveNext() && enumerator.MoveNext();
+            }
         }
     }
 }

@@ -121,17 +121,26 @@ namespace Aldario.Common.CollectionExtensions.Tests
         }
 
         [Fact]
-        public void HasMoreThanOneItemReadsEndlessSequenceAtMostTwice()
+        public void HasMoreThanOneItemReadsEndlessSequenceAtMostTwiceAndDisposesIt()
         {
             var reads = 0;
+            var disposed = false;
             IEnumerable<int> Endless()
             {
-                while (true)
-                    yield return ++reads;
+                try
+                {
+                    while (true)
+                        yield return ++reads;
+                }
+                finally
+                {
+                    disposed = true;
+                }
             }
 
             Assert.True(((IEnumerable)Endless()).HasMoreThanOneItem());
             Assert.Equal(2, reads);
+            Assert.True(disposed);
         }
     }
 }
