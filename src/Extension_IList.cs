@@ -17,21 +17,19 @@ namespace Aldario.Common.CollectionExtensions
                 throw new System.IndexOutOfRangeException();
             }
 
-            // The same list instance is changed in place and returned; no copy is made.
-            IList<T> filledList = list;
-
-            if (index < filledList.Count)
+            if (index < list.Count)
             {
-                filledList[index] = item;
+                list[index] = item;
             }
             else
             {
                 // Insert only succeeds when index equals Count; a larger index throws from the
                 // list rather than padding gaps.
-                filledList.Insert(index, item);
+                list.Insert(index, item);
             }
 
-            return filledList;
+            // The same list instance is changed in place and returned; no copy is made.
+            return list;
         }
     }
 }

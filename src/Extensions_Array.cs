@@ -36,9 +36,8 @@ namespace Aldario.Common.CollectionExtensions
             var list = array.ToList();
             // items are appended after the existing elements in enumeration order.
             list.AddRange(items);
-            var newArray = list.ToArray();
 
-            return newArray;
+            return list.ToArray();
         }
     }
 }
