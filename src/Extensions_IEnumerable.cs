@@ -71,11 +71,11 @@ namespace Aldario.Common.CollectionExtensions
             }
 
             var counter = 0;
-            foreach (var i in enumerable)
+            foreach (var item in enumerable)
             {
                 // Without a comparer this uses value.Equals, so the value's own equality decides
                 // matches.
-                var isEqual = comparer == null ? value.Equals(i) : comparer.Equals(value, i);
+                var isEqual = comparer == null ? value.Equals(item) : comparer.Equals(value, item);
                 counter += isEqual ? 1 : 0;
                 // Returns as soon as the count is reached, so the rest of the sequence is not
                 // read; for value 3 and numberOfTimes 2 over 3,1,3,3 it stops at the third item.
