@@ -14,7 +14,7 @@ namespace Aldario.Common.CollectionExtensions
             // Negative indexes are rejected before touching the list.
             if (index < 0)
             {
-                throw new System.IndexOutOfRangeException();
+                throw new IndexOutOfRangeException();
             }
 
             if (index < list.Count)
